@@ -21,5 +21,10 @@ namespace ReSharperSDK.Wizards
     {
       get { return true; }
     }
+
+    protected override string ProjectExtension
+    {
+      get { return ".vbproj"; }
+    }
   }
 }
