@@ -1,0 +1,5 @@
+using System.Reflection;
+
+[assembly: AssemblyTitle( "$PluginTitle$" )]
+[assembly: AssemblyCompany( "$PluginVendor$" )]
+[assembly: AssemblyDescription( "$PluginDescription$" )]

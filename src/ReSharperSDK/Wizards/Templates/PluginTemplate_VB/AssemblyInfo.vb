@@ -1,0 +1,5 @@
+Imports System.Reflection
+
+<Assembly: AssemblyTitle("$PluginTitle$")>
+<Assembly: AssemblyCompany("$PluginVendor$")>
+<Assembly: AssemblyDescription("$PluginDescription$")>

@@ -1,0 +1,8 @@
+namespace $ProjectNamespace$
+{
+  using $PluginNamespace$;
+
+  public class Tests
+  {
+  }
+}

@@ -1,0 +1,6 @@
+Imports $PluginNamespace$
+
+Namespace $ProjectNamespace$
+  Public Class Tests
+  End Class
+End Namespace
