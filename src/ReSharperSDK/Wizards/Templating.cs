@@ -101,7 +101,7 @@ namespace ReSharperSDK.Wizards
     private static void ExtractZipFile( Stream zipStream, string targetDir )
     {
       // Parts are read through System.IO.Packaging, so the zip is expected in package format.
-      var package = Package.Open( zipStream );
+      using( var package = Package.Open( zipStream ) )
       foreach( var sourcePart in package.GetParts() )
       {
         // Uses the part URI as a relative path below targetDir.
