@@ -82,9 +82,9 @@ namespace ReSharperSDK.Wizards
       foreach( var dir in dirs )
       {
         var name = Path.GetFileName( dir );
-        var subst = Path.Combine( target, name );
-        Directory.CreateDirectory( subst );
-        ConvertDirectory( dir, subst, substitutions );
+        var targetSubDir = Path.Combine( target, name );
+        Directory.CreateDirectory( targetSubDir );
+        ConvertDirectory( dir, targetSubDir, substitutions );
       }
     }
 
