@@ -112,7 +112,7 @@ namespace ReSharperSDK.Wizards
         // File.OpenWrite does not truncate, so an existing longer file would keep its trailing
         // bytes.
         using( var sourceStream = sourcePart.GetStream( FileMode.Open, FileAccess.Read ) )
-        using( var targetStream = File.OpenWrite( Path.Combine( targetDir, path ) ) )
+        using( var targetStream = File.OpenWrite( path ) )
         {
           CopyStream( sourceStream, targetStream );
         }
